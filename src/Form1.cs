@@ -84,13 +84,14 @@ namespace ChartForMobileDT
         //ボタンクリック時の処理
         private void button1_Click(object sender, System.EventArgs e)
         {
-            if(!IsNumeric(textBox1.Text))
+            // The timer takes a whole, positive number of milliseconds that fits in an int.
+            int wMSec;
+            if(!int.TryParse(textBox1.Text, out wMSec) || wMSec < 1 || wMSec > int.MaxValue / 1000)
             {
-                System.Windows.Forms.MessageBox.Show("実行間隔は数値で指定してください。");
+                System.Windows.Forms.MessageBox.Show("実行間隔は1～" + int.MaxValue / 1000 + "の整数で指定してください。");
             }
             else
             {
-                int wMSec = int.Parse(textBox1.Text);
                 // The box holds seconds; the timer needs milliseconds, e.g. 300 becomes 300000.
                 timer1.Interval = wMSec * 1000;
                 System.Windows.Forms.MessageBox.Show("実行間隔を" + textBox1.Text + "秒に変更しました。");
@@ -467,8 +468,10 @@ namespace ChartForMobileDT
                 string strTime = DateTime.Now.ToString("HHmm");
                 string strToTime = GetKankyoM(KANKYOM_IMAGE_DL_END);
                 string strFromTime = GetKankyoM(KANKYOM_IMAGE_DL_START);
-                //ダウンロード時間帯の場合のみダウンロード
-                if (!(strTime.CompareTo(strToTime) > 0 && strTime.CompareTo(strFromTime) < 0))
+                //ダウンロード時間帯の場合のみダウンロード（開始が終了より後なら日をまたぐ時間帯）
+                if (strFromTime.CompareTo(strToTime) <= 0
+                    ? !(strTime.CompareTo(strToTime) > 0 || strTime.CompareTo(strFromTime) < 0)
+                    : !(strTime.CompareTo(strToTime) > 0 && strTime.CompareTo(strFromTime) < 0))
                 {
                     GetChartImage(fullPath);
                 }

@@ -138,6 +138,39 @@ public class Form1Tests : IDisposable
     }
 
     [Fact]
+    public void IntervalButtonTakesWholePositiveSecondsOnly()
+    {
+        var timer = Get<System.Windows.Forms.Timer>(form1, "timer1");
+        var textBox = Get<TextBox>(form1, "textBox1");
+        // Closes each message box the button shows, from inside its modal loop.
+        var closer = new System.Windows.Forms.Timer { Interval = 200 };
+        closer.Tick += (sender, e) =>
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form.Modal)
+                {
+                    form.Close();
+                    break;
+                }
+            }
+        };
+        closer.Start();
+        form1.Show();
+
+        foreach (String text in new String[] { "1.5", "0" })
+        {
+            textBox.Text = text;
+            Get<Button>(form1, "button1").PerformClick();
+            Assert.Equal(150000, timer.Interval);
+        }
+        textBox.Text = "600";
+        Get<Button>(form1, "button1").PerformClick();
+        Assert.Equal(600000, timer.Interval);
+        closer.Dispose();
+    }
+
+    [Fact]
     public void FetchWritesScriptValuesAndErrorLog()
     {
         SetKankyoM("003", "001", "0");
