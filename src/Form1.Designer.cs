@@ -157,7 +157,7 @@ namespace ChartForMobileDT
             this.JyunkaiWindowToolStripMenuItem.Name = "JyunkaiWindowToolStripMenuItem";
             this.JyunkaiWindowToolStripMenuItem.Size = new System.Drawing.Size(161, 22);
             this.JyunkaiWindowToolStripMenuItem.Text = "巡回設定ウィンドウ";
-            this.JyunkaiWindowToolStripMenuItem.Click += new System.EventHandler(this.OepnToolStripMenuItem_Click);
+            this.JyunkaiWindowToolStripMenuItem.Click += new System.EventHandler(this.JyunkaiWindowToolStripMenuItem_Click);
             // 
             // toolStripSeparator3
             // 

@@ -173,7 +173,7 @@ namespace ChartForMobileDT
             }
         }
 
-        private void OepnToolStripMenuItem_Click(object sender, System.EventArgs e)
+        private void JyunkaiWindowToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             this.Visible = true;
             if (this.WindowState == FormWindowState.Minimized)
