@@ -9,7 +9,6 @@ using System.Net;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
-using ChartForMobileDT;
 
 namespace ChartForMobileDT
 {
@@ -690,7 +689,7 @@ namespace ChartForMobileDT
                     case 2:
                         // Not inside a try, so a position-2 token that is not a date throws out to
                         // DoAction and fails the whole run.
-                        DateTime wkTime = (DateTime)DateTime.Parse(alresult[i].ToString());
+                        DateTime wkTime = DateTime.Parse(alresult[i].ToString());
                         // A value with a colon is an intraday time shown as "HH:mm JST"; otherwise
                         // only the date is kept as "MM/dd".
                         if (alresult[i].ToString().IndexOf(":") > 0)
@@ -922,7 +921,6 @@ namespace ChartForMobileDT
         private void DeleteValueList()
         {
             using (var cn = new SQLiteConnection("Data Source=CFMDT.db"))
-            using (var cmd = cn.CreateCommand())
             {
                 cn.Open();
                 var cmdBegin = new SQLiteCommand("begin", cn);
@@ -939,7 +937,6 @@ namespace ChartForMobileDT
         private void InsertValueList(String[] inVal)
         {
             using (var cn = new SQLiteConnection("Data Source=CFMDT.db"))
-            using (var cmd = cn.CreateCommand())
             {
                 cn.Open();
                 var cmdBegin = new SQLiteCommand("begin", cn);
